@@ -1,0 +1,14 @@
+/// <summary>
+/// The numbers are stored when serialized, so reordering them would change saved states.
+/// </summary>
+[System.Serializable]
+public enum ControlState
+{
+	WaitingForFirstTouch = 0,
+	WaitingForSecondTouch = 1,
+	MovingCharacter = 2,
+	WaitingForMovement = 3,
+	ZoomingCamera = 4,
+	RotatingCamera = 5,
+	WaitingForNoFingers = 6,
+}
