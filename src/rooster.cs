@@ -125,7 +125,7 @@ public class Rooster : MonoBehaviour
 
 	public virtual System.Collections.IEnumerator sleep()
 	{
-		gameObject.BroadcastMessage("zzz", 5f);
+		gameObject.BroadcastMessage("FallAsleep", 5f);
 		GetComponent<Animation>().CrossFade("idle");
 		yield return new WaitForSeconds(5f);
 		wait = false;
