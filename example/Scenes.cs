@@ -17,7 +17,8 @@ public static class Scenes
         Host.LoadLevel(0);
     }
 
-    static void Build(int index)
+    /// <summary>Makes the objects of scene index; the engine calls it when the scene loads.</summary>
+    public static void Build(int index)
     {
         if (index == 0) Make("KongregateAPI", Vector3.zero, null).AddComponent<Load>();
         else if (index == 3) Dream();
@@ -128,11 +129,12 @@ public static class Scenes
         GameObject farmer = round.target.gameObject;
         for (int i = 0; i < 8; i++)
         {
-            Chickscript hen = Animal("Hen", Quaternion.Euler(0, 45 * i, 0) * new Vector3(0, 0, 12 + 3 * i), round).AddComponent<Chickscript>();
+            bool white = i == 0 && index == 2;
+            Chickscript hen = Animal(white ? "White hen" : "Hen", Quaternion.Euler(0, 45 * i, 0) * new Vector3(0, 0, 12 + 3 * i), round).AddComponent<Chickscript>();
             hen.Player = farmer;
             hen.target = round;
             hen.resetplace = true;
-            hen.animal = i == 0 && index == 2 ? 2 : 1;
+            hen.animal = white ? 2 : 1;
         }
         if (index == 4)
         {
