@@ -80,7 +80,6 @@ namespace UnityEngine
         public static bool operator !=(Vector3 lhs, Vector3 rhs) { return !(lhs == rhs); }
         public override bool Equals(object other) { return other is Vector3 v && this == v; }
         public override int GetHashCode() { return (x, y, z).GetHashCode(); }
-        public override string ToString() { return string.Format("({0:F1}, {1:F1}, {2:F1})", x, y, z); }
     }
 
     public struct Vector4
