@@ -26,6 +26,21 @@ public static class Program
             else if (words[0] == "axis" && words.Length == 3) Host.SetAxis(words[1], Number(words[2]));
             else if (words[0] == "press") Host.Press(rest);
             else if (words[0] == "tilt" && words.Length == 4) Host.Tilt(new Vector3(Number(words[1]), Number(words[2]), Number(words[3])));
+            else if (words[0] == "look" && words.Length == 1)
+            {
+                Look();
+                continue;
+            }
+            else if (words[0] == "send" && words.Length >= 3)
+            {
+                GameObject receiver = GameObject.Find(words[1]);
+                if (!receiver)
+                {
+                    System.Console.WriteLine("no active object named " + words[1]);
+                    continue;
+                }
+                Host.SendMessage(receiver, words[2], string.Join(" ", words.Skip(3)));
+            }
             else if (words[0] == "wait" && words.Length == 2)
             {
                 Host.Run(Number(words[1]));
@@ -34,7 +49,7 @@ public static class Program
             }
             else
             {
-                System.Console.WriteLine("commands: click LABEL | click X Y | axis NAME VALUE | press NAME | tilt X Y Z | wait SECONDS | quit");
+                System.Console.WriteLine("commands: click LABEL | click X Y | axis NAME VALUE | press NAME | tilt X Y Z | look | send OBJECT METHOD TEXT | wait SECONDS | quit");
                 continue;
             }
             // The frame that takes the input, and one more so that the screen shows where it led.
@@ -58,6 +73,30 @@ public static class Program
         shown = Host.Log.Count;
         System.Console.WriteLine("screen: " + string.Join(" | ", Host.Drawn.Where(d => d.text != "")
             .Select(d => d.kind == "button" ? "[" + Fold(d.text) + "]" : Fold(d.text))));
+    }
+
+    /// <summary>
+    /// What the farmer sees: each other active object but the camera and the GUI pictures, nearest
+    /// first, with its distance and its direction from his heading in degrees, negative to the left.
+    /// </summary>
+    static void Look()
+    {
+        GameObject farmer = GameObject.Find("Farmer");
+        if (!farmer)
+        {
+            System.Console.WriteLine("no farmer in sight");
+            return;
+        }
+        Vector3 at = farmer.transform.position;
+        Vector3 heading = farmer.transform.forward;
+        foreach (GameObject seen in Host.Active().Where(o => o != farmer && !o.GetComponent<Camera>() && !o.GetComponent<GUITexture>())
+            .OrderBy(o => Vector3.Distance(at, o.transform.position)))
+        {
+            Vector3 way = seen.transform.position - at;
+            double degrees = (System.Math.Atan2(way.x, way.z) - System.Math.Atan2(heading.x, heading.z)) * 180 / System.Math.PI;
+            System.Console.WriteLine("  " + seen.name + ": " + System.Math.Round(Vector3.Distance(at, seen.transform.position))
+                + " away, " + System.Math.Round((degrees + 540) % 360 - 180) + " degrees");
+        }
     }
 
     static string Fold(string text)
