@@ -166,13 +166,14 @@ public static class Scenes
         round.horozkac = true;
         round.target.horozkac = true;
         round.target.lappoint = Make("Lap point", new Vector3(0, 0, 400), null);
-        for (int i = 0; i < 8; i++)
+        for (int i = 0; i < 12; i++)
         {
             // The first one sits where the farmer is when the chicks start looking for him, at 4 s.
-            ibnekenan chick = Animal("Chick", i == 0 ? new Vector3(0, 0, 9) : new Vector3(i % 2 == 0 ? 6 : -6, 0, 40 + 45 * i), round).AddComponent<ibnekenan>();
+            ibnekenan chick = Animal("Chick", i == 0 ? new Vector3(0, 0, 9) : new Vector3(i % 2 == 0 ? 3 : -3, 0, 40 + 30 * i), round).AddComponent<ibnekenan>();
             chick.gameObject.AddComponent<CharacterController>();
             chick.target = round;
-            chick.animal = i % 4 == 3 ? 2 : 1;
+            chick.run = 0.5f;
+            chick.animal = i % 3 == 2 ? 2 : 1;
             chick.SoundClip1 = chick.SoundClip2 = chick.SoundClip3 = chick.SoundClip4 = chick.SoundClip5 = Clip("chick");
         }
         GameObject giant = Animal("Giant rooster", new Vector3(0, 0, -45), round);
