@@ -185,11 +185,8 @@ namespace UnityEngine
         /// </summary>
         public void BroadcastMessage(string methodName, object parameter)
         {
-            int received = 0;
-            foreach (MonoBehaviour behaviour in transform.Hierarchy().Where(t => t.gameObject.activeInHierarchy)
-                .SelectMany(t => t.gameObject.components.OfType<MonoBehaviour>()).ToArray())
-                if (Host.Invoke(behaviour, methodName, parameter)) received++;
-            if (received == 0) Host.Error("BroadcastMessage " + methodName + " has no receiver!");
+            Host.Deliver("BroadcastMessage", transform.Hierarchy().Where(t => t.gameObject.activeInHierarchy)
+                .SelectMany(t => t.gameObject.components.OfType<MonoBehaviour>()), methodName, parameter);
         }
 
         public static GameObject Find(string name)
