@@ -18,7 +18,12 @@ public class Menu : MonoBehaviour
         GUI.skin = guiSkin;
         if (isPaused)
         {
-            if (GUI.Button(new Rect(170, 120 + 70, 140, 55), "QUIT")) Time.timeScale = 1;
+            if (GUI.Button(new Rect(170, 120 + 70, 140, 55), "QUIT"))
+            {
+                Time.timeScale = 1;
+                isPaused = false;
+                Application.Quit();
+            }
             if (GUI.Button(new Rect(170, 120, 140, 55), "RESTART"))
             {
                 // timeScale is global and survives the reload, so it must be reset or the new

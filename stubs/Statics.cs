@@ -61,6 +61,13 @@ namespace UnityEngine
             else Host.Error("Level '" + name + "' couldn't be loaded because it is not in the build");
         }
 
+        /// <summary>Logged, then OnApplicationQuit is sent; the host decides whether to stop.</summary>
+        public static void Quit()
+        {
+            Host.Log.Add("quit");
+            Host.Quit();
+        }
+
         /// <summary>No web page answers here; the call is logged.</summary>
         public static void ExternalCall(string functionName, params object[] args)
         {

@@ -23,6 +23,10 @@ public class ScriptTests
         Play.Click("MENU");
         Play.Click("QUIT");
         Assert.Equal(1, Time.timeScale);
+        Assert.Contains("quit", Host.Log);
+        Host.Frame();
+        Assert.True(Play.Shows("MENU"));
+        Assert.False(Play.Shows("QUIT"));
     }
 
     [Fact]
