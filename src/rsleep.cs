@@ -19,10 +19,10 @@ Quaternion y = rotation;
   position.y = transform.position.y + 0.005f;
   transform.position = position;
   transform.localScale = transform.localScale * 1.004f;
-  Quaternion current = transform.rotation;
-  // Copies only the y component of the look quaternion, a raw quaternion field, not an angle.
-  current.y = y.y;
-  transform.rotation = current;
+  Vector3 current = transform.rotation.eulerAngles;
+  // Takes only the yaw of the look rotation, so the effect turns about y to face the player.
+  current.y = y.eulerAngles.y;
+  transform.rotation = Quaternion.Euler(current);
    }
    	}
    	/// <summary>

@@ -306,6 +306,9 @@ public class RoundTests
         Assert.True(zzz.GetComponent<Renderer>().enabled);
         Assert.InRange(zzz.transform.localScale.x, 0.016f, 0.017f);
         Assert.InRange(zzz.transform.position.y, 1.05f, 1.15f);
+        Vector3 toCamera = GameObject.Find("Main Camera").transform.position - zzz.transform.position;
+        toCamera.y = 0;
+        Assert.True(Vector3.Dot(zzz.transform.forward, toCamera.normalized) > 0.99f);
         farmer.transform.position = new Vector3(0, 0, -200);
         Host.Run(2.6f);
         Assert.False(zzz.GetComponent<Renderer>().enabled);
