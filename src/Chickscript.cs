@@ -67,11 +67,10 @@ public class Chickscript : UnityEngine.MonoBehaviour
 	public virtual void Start()
 	{
 		this.audio.clip = this.IdleClip;
-		// Only the quaternion's y component is copied from a random rotation; this is not a yaw
-		// angle in degrees.
-		float randomY = UnityEngine.Random.rotation.y;
+		// Only the yaw of a random rotation is taken, in degrees.
+		float randomY = UnityEngine.Random.rotation.eulerAngles.y;
 		UnityEngine.Quaternion startRotation = base.transform.rotation;
-		startRotation.y = randomY;
+		startRotation.eulerAngles = new UnityEngine.Vector3(startRotation.eulerAngles.x, randomY, startRotation.eulerAngles.z);
 		base.transform.rotation = startRotation;
 		this.animation["run"].wrapMode = UnityEngine.WrapMode.Loop;
 		this.animation["idle"].wrapMode = UnityEngine.WrapMode.Loop;
@@ -126,11 +125,10 @@ public class Chickscript : UnityEngine.MonoBehaviour
 			base.transform.rotation = currentRotation;
 			base.transform.position = base.transform.position + targetRotation * UnityEngine.Vector3.forward / (float) this.MoveDivisor;
 			base.animation.CrossFade("run");
-			// 10 / dist is integer division, so dist 4 gives speed 2. The guard keeps it from
-			// dividing by zero.
+			// 10 / dist, so dist 4 gives speed 2.5. The guard keeps it from dividing by zero.
 			if (this.dist != 0)
 			{
-				base.animation["run"].speed = (float) (10 / this.dist);
+				base.animation["run"].speed = 10f / this.dist;
 			}
 		}
 		else

@@ -40,10 +40,10 @@ public PigChaseGame target;
 	          public void  Start (){
 
 
-	        float ry=Random.rotation.y;
+	        float ry=Random.rotation.eulerAngles.y;
 			 
             Quaternion targetRot=transform.rotation;
-							targetRot.y=ry;
+							targetRot.eulerAngles=new Vector3(targetRot.eulerAngles.x, ry, targetRot.eulerAngles.z);
 						
 							transform.rotation=targetRot;
 
@@ -74,6 +74,8 @@ Player=GameObject.Find("Farmer");
 
 				if(!sound)  //fare'nin attığı çığlık başlatır
 				{
+				// Stops a loop still waiting from his last visit, so only one loop calls.
+				StopAllCoroutines();
 				StartCoroutine(chcsounds());
 
 				sound=true;
@@ -97,9 +99,12 @@ Player=GameObject.Find("Farmer");
 			rotation=Quaternion.LookRotation(transform.position - Player.transform.position);
 			 
 			Quaternion rot=Quaternion.Slerp(transform.rotation, (Quaternion)rotation, Time.deltaTime * rotationDamping);
-			 // Speed grows as the farmer nears, e.g. run=2 and dist=10 gives 5; dist is over 0
-			 // here, or this divides by zero.
+			 // Speed grows as the farmer nears, e.g. run=2 and dist=10 gives 5; at dist 0 the chick
+			 // stands, as it is caught this tick.
+			 if(dist!=0)
 			 MoveSpeed=(run/dist)*25;
+			 else
+			 MoveSpeed=0;
 			 
 			TurnAngle= (int)(10*(rot.eulerAngles.y - transform.rotation.eulerAngles.y)); 
  							 
@@ -121,7 +126,7 @@ Player=GameObject.Find("Farmer");
 					animation.CrossFade("run"); 
  
 					if(dist!=0)
-					animation["run"].speed=10/dist;
+					animation["run"].speed=10f/dist;
 					else
 					animation.CrossFade("idle");
 			 

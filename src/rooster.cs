@@ -38,9 +38,9 @@ public class Rooster : MonoBehaviour
 	{
 		Player = GameObject.Find("Farmer");
 		GetComponent<AudioSource>().clip = MainClip;
-		float randomY = UnityEngine.Random.rotation.y;
+		float randomY = UnityEngine.Random.rotation.eulerAngles.y;
 		Quaternion startRotation = transform.rotation;
-		startRotation.y = randomY;
+		startRotation.eulerAngles = new Vector3(startRotation.eulerAngles.x, randomY, startRotation.eulerAngles.z);
 		transform.rotation = startRotation;
 		GetComponent<Animation>()["run"].wrapMode = WrapMode.Loop;
 		GetComponent<Animation>()["idle"].wrapMode = WrapMode.Loop;

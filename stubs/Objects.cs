@@ -102,6 +102,12 @@ namespace UnityEngine
         {
             Host.StartCoroutine(this, routine);
         }
+
+        /// <summary>Stops this behaviour's coroutines only.</summary>
+        public void StopAllCoroutines()
+        {
+            Host.StopCoroutines(this);
+        }
     }
 
     public sealed class GameObject : Object

@@ -243,6 +243,9 @@ public class RoundTests
         Host.Run(1);
         Assert.True(Play.Distance(hen, farmer.gameObject) > 9);
         Assert.True(hen.animation.IsPlaying("run"));
+        farmer.transform.position = hen.transform.position + new Vector3(0, 0, 15.5f);
+        Host.Frame();
+        Assert.Equal(10f / 15, hen.animation["run"].speed, 3);
         farmer.transform.position = hen.transform.position + new Vector3(1.5f, 0, 0);
         Host.Frame();
         Assert.Equal(1, Play.Round.count);
@@ -392,6 +395,7 @@ public class RoundTests
         farmer.transform.position = chick.transform.position + new Vector3(0, 0, -8);
         Host.Run(10);
         Assert.True(Play.Distance(chick, farmer.gameObject) > 15);
+        Assert.InRange(chick.animation["run"].speed, 0.5f, 0.7f);
         Assert.Contains("sound: chick", Host.Log);
         chick.GetComponent<ibnekenan>().animal = 2;
         farmer.transform.position = chick.transform.position;
