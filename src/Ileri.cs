@@ -50,6 +50,8 @@ public class Ileri : MonoBehaviour
         bool yes = true;
         // Starting at 10 keeps the distlap < 10 checks false until distlap is measured for real.
         distlap = 10;
+        // Likewise 24 keeps checkpoint 1 unpassed until nocheat is measured for real.
+        nocheat = 24;
         speedf = PlayerPrefs.GetInt("speed");
         turnf = PlayerPrefs.GetInt("turn");
         boostf = PlayerPrefs.GetInt("boost");

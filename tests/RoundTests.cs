@@ -440,7 +440,7 @@ public class RoundTests
         Host.Frame();
         Assert.True(farmer.piggy.active);
         Assert.Null(GameObject.Find("pig"));
-        foreach (GameObject checkpoint in new[] { farmer.point2, farmer.point3, farmer.point4 })
+        foreach (GameObject checkpoint in new[] { farmer.point1, farmer.point2, farmer.point3, farmer.point4 })
         {
             farmer.transform.position = checkpoint.transform.position;
             Host.Run(0.1f);
