@@ -78,12 +78,10 @@ public class Chickscript : UnityEngine.MonoBehaviour
 	
 	public virtual void FixedUpdate()
 	{
-		bool resetEnabled = true;
 		UnityEngine.Quaternion targetRotation = default(UnityEngine.Quaternion);
-		int groundHeight = 0;
 		UnityEngine.Vector3 position = base.transform.position;
 		// Keeps the animal at ground height 0 on every physics step.
-		position.y = groundHeight;
+		position.y = 0;
 		base.transform.position = position;
 		if (this.Player != null)
 		{
@@ -104,7 +102,7 @@ public class Chickscript : UnityEngine.MonoBehaviour
 		// The bounds are inclusive: x must stay within [xmin, xmax] and z within [zmin, MaxZ].
 		if (base.transform.position.x < this.xmin || base.transform.position.x > this.xmax || base.transform.position.z < this.zmin || !(base.transform.position.z <= this.MaxZ))
 		{
-			if (this.resetplace == resetEnabled)
+			if (this.resetplace)
 			{
 				// Integer Random.Range excludes its max, so with the defaults x lands in -32..31.
 				base.transform.position = new UnityEngine.Vector3((float) UnityEngine.Random.Range(this.xmin + 5, this.xmax - 5), 0f, (float) UnityEngine.Random.Range(this.zmin + 5, this.MaxZ - 5));

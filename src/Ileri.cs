@@ -47,7 +47,6 @@ public class Ileri : MonoBehaviour
     public PigChaseGame target;
     public virtual void Start()
     {
-        bool yes = true;
         // Starting at 10 keeps the distlap < 10 checks false until distlap is measured for real.
         distlap = 10;
         // Likewise 24 keeps checkpoint 1 unpassed until nocheat is measured for real.
@@ -65,7 +64,7 @@ public class Ileri : MonoBehaviour
         // A higher layer lets the boxing clip blend over the run clip instead of replacing it.
         animation["boxing"].layer = 2;
         animation["boxing"].speed = 2;
-        if (maraton == yes)
+        if (maraton)
         {
             opponent = GameObject.Find("Opponent");
             pigreal = GameObject.Find("pig");
@@ -73,20 +72,19 @@ public class Ileri : MonoBehaviour
     }
     public virtual void FixedUpdate()
     {
-        bool @as = true;
-        if (horozkac == @as && distlap < 9)
+        if (horozkac && distlap < 9)
         {
             audio.Play();
             target.wonn = true;
         }
         // The first arrival near the lap point only marks the lap as done. The win below waits
         // until the 5-second waitlaps delay clears waitlap.
-        if (maraton == @as && !lapCompleted && distlap < 10 && !waitlap)
+        if (maraton && !lapCompleted && distlap < 10 && !waitlap)
         {
             waitlap = true;
             StartCoroutine(waitlaps());
         }
-        if (maraton == @as && lapCompleted == @as && distlap < 10 && !waitlap && piggy.active == @as && point22 == @as)
+        if (maraton && lapCompleted && distlap < 10 && !waitlap && piggy.active && point22)
         {
             audio.Play();
             target.wonn = true;
@@ -95,12 +93,12 @@ public class Ileri : MonoBehaviour
         if ((GameObject)pigreal) dist = (int)Vector3.Distance(((GameObject)pigreal).transform.position, transform.position);
         // nocheat still holds the distance to the current checkpoint from the previous step. Only
         // one checkpoint flag can flip per step, in order 1, 2, 3, 4.
-        if (nocheat < 24 && !point11) point11 = true; else if (nocheat < 24 && !point12) point12 = true; else if (nocheat < 24 && !point21 && point12 == @as) point21 = true; else if (nocheat < 24 && !point22 && point21 == @as) point22 = true;
-        if (maraton == @as && !point11) nocheat = (int)Vector3.Distance(point1.transform.position, transform.position); else if (maraton == @as && point11 == @as && !point12) nocheat = (int)Vector3.Distance(point2.transform.position, transform.position); else if (maraton == @as && point12 == @as && !point21) nocheat = (int)Vector3.Distance(point3.transform.position, transform.position); else if (maraton == @as && point21 == @as && !point22) nocheat = (int)Vector3.Distance(point4.transform.position, transform.position);
+        if (nocheat < 24 && !point11) point11 = true; else if (nocheat < 24 && !point12) point12 = true; else if (nocheat < 24 && !point21 && point12) point21 = true; else if (nocheat < 24 && !point22 && point21) point22 = true;
+        if (maraton && !point11) nocheat = (int)Vector3.Distance(point1.transform.position, transform.position); else if (maraton && point11 && !point12) nocheat = (int)Vector3.Distance(point2.transform.position, transform.position); else if (maraton && point12 && !point21) nocheat = (int)Vector3.Distance(point3.transform.position, transform.position); else if (maraton && point21 && !point22) nocheat = (int)Vector3.Distance(point4.transform.position, transform.position);
         // The lap point is only tracked after checkpoint 2, so a lap cannot finish before then.
-        if (maraton == @as && point12 == @as) distlap = (int)Vector3.Distance(lappoint.transform.position, transform.position);
-        if (maraton == @as) distop = (int)Vector3.Distance(((GameObject)opponent).transform.position, transform.position);
-        if (horozkac == @as) distlap = (int)Vector3.Distance(lappoint.transform.position, transform.position);
+        if (maraton && point12) distlap = (int)Vector3.Distance(lappoint.transform.position, transform.position);
+        if (maraton) distop = (int)Vector3.Distance(((GameObject)opponent).transform.position, transform.position);
+        if (horozkac) distlap = (int)Vector3.Distance(lappoint.transform.position, transform.position);
         float horizontal = Input.GetAxis("Horizontal");
         // Moves 5% of the remaining gap each physics step, so boosts ramp up and down smoothly.
         speed = Mathf.Lerp(speed, targetSpeed, 0.05F);
@@ -109,7 +107,6 @@ public class Ileri : MonoBehaviour
         CharacterController controller = (CharacterController)GetComponent(typeof(CharacterController));
         Vector3 forward = transform.TransformDirection(Vector3.forward);
         controller.SimpleMove(forward * speed);
-        Vector3 acceleration = Input.acceleration;
         // The turn rate is horizontal * (turnSpeed + 2.5 * turnf) * 0.3 degrees per step. With
         // turnSpeed 10 and turnf 2, full input turns 4.5 degrees.
         euler.y = euler.y - -horizontal * (turnSpeed + 2.5f * turnf) * 0.3f;
@@ -131,12 +128,12 @@ public class Ileri : MonoBehaviour
         }
         else if (!(boost + 15 - boostf <= Time.fixedTime - timescale)) target.lengthy += Time.fixedDeltaTime;
         // gling makes the ready sound play once per cooldown.
-        if (!(boost + 15 - boostf >= Time.fixedTime - timescale) && gling == @as)
+        if (!(boost + 15 - boostf >= Time.fixedTime - timescale) && gling)
         {
             audio.PlayOneShot(complete);
             gling = false;
         }
-        if (maraton == @as)
+        if (maraton)
         {
             // The 3-second wait flag keeps a grab or steal from flipping straight back while the
             // two runners are still close.
@@ -147,14 +144,14 @@ public class Ileri : MonoBehaviour
                 wait = true;
                 StartCoroutine(waitloop());
             }
-            if (!(GameObject)pigreal && distop < mesafe && piggy.active == @as && !wait)
+            if (!(GameObject)pigreal && distop < mesafe && piggy.active && !wait)
             {
                 opppig.active = true;
                 piggy.active = false;
                 wait = true;
                 StartCoroutine(waitloop());
             }
-            if (!(GameObject)pigreal && distop < mesafe && !piggy.active && !wait && opppig.active == @as)
+            if (!(GameObject)pigreal && distop < mesafe && !piggy.active && !wait && opppig.active)
             {
                 opppig.active = false;
                 piggy.active = true;

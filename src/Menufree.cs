@@ -154,8 +154,6 @@ public class Menufree : MonoBehaviour
 	/// </summary>
 	public void OnGUI()
 	{
-		// by is always true, so each "lN == by" below is the same as testing lN itself.
-		bool by = true;
 		// Resetting the skin on every call stops guiSkin2 from the title or credits panels
 		// carrying over to the other panels.
 		GUI.skin = guiSkin;
@@ -487,41 +485,41 @@ public class Menufree : MonoBehaviour
 			// Back clears them and each pick sets one.
 			if (GUI.Button(new Rect(340,278,120,40), "Play"))
 			{
-				if(l1 == by)
+				if(l1)
 					Application.LoadLevel ("Level 1");
-				if(l2 == by)
+				if(l2)
 					Application.LoadLevel ("Level 2");
-				if(l3 == by)
+				if(l3)
 					Application.LoadLevel ("Level 3");
-				if(l4 == by)
+				if(l4)
 					Application.LoadLevel ("Level 4");
-				if(l5 == by)
+				if(l5)
 					Application.LoadLevel ("Level 5");
-				if(l6 == by)
+				if(l6)
 					Application.LoadLevel ("Level 6");
-				if(l7 == by)
+				if(l7)
 					Application.LoadLevel ("Level 7");
-				if(l8 == by)
+				if(l8)
 					Application.LoadLevel ("Level 8");
-				if(l9 == by)
+				if(l9)
 					Application.LoadLevel ("Level 9");
-				if(l10 == by)
+				if(l10)
 					Application.LoadLevel ("Level 10");
-				if(l11 == by)
+				if(l11)
 					Application.LoadLevel ("Level 11");
-				if(l12 == by)
+				if(l12)
 					Application.LoadLevel ("Level 12");
-				if(l13 == by)
+				if(l13)
 					Application.LoadLevel ("Level 13");
-				if(l14 == by)
+				if(l14)
 					Application.LoadLevel ("Level 14");
-				if(l15 == by)
+				if(l15)
 					Application.LoadLevel ("Level 15");
-				if(l16 == by)
+				if(l16)
 					Application.LoadLevel ("Level 16");
-				if(l17 == by)
+				if(l17)
 					Application.LoadLevel ("Level 17");
-				if(l18 == by)
+				if(l18)
 					Application.LoadLevel ("Level 18");
 			}
 		}

@@ -250,12 +250,7 @@ public class Menufull : MonoBehaviour {
 							 }
 	}
 	
-	/// <summary>
-	/// selected is always true; Play compares each LevelNSelected flag against it.
-	/// </summary>
 	void OnGUI(){
-		
-		bool selected = true;
 		
 		// GUI.skin stays set for the rest of this pass, so anything drawn after a panel that
 		// switches to guiSkin2 is also drawn with guiSkin2.
@@ -572,24 +567,24 @@ public class Menufull : MonoBehaviour {
 			// after one pick and Back clears them all.
 			if(GUI.Button(new Rect(340,278,120,40),"Play")){
 				
-				if(Level1Selected == selected)Application.LoadLevel ("Level 1");
-				if(Level2Selected == selected)Application.LoadLevel ("Level 2");
-				if(Level3Selected == selected)Application.LoadLevel ("Level 3");
-				if(Level4Selected == selected)Application.LoadLevel ("Level 4");
-				if(Level5Selected == selected)Application.LoadLevel ("Level 5");
-				if(Level6Selected == selected)Application.LoadLevel ("Level 6");
-				if(Level7Selected == selected)Application.LoadLevel ("Level 7");
-				if(Level8Selected == selected)Application.LoadLevel ("Level 8");
-				if(Level9Selected == selected)Application.LoadLevel ("Level 9");
-				if(Level10Selected == selected)Application.LoadLevel ("Level 10");
-				if(Level11Selected == selected)Application.LoadLevel ("Level 11");
-				if(Level12Selected == selected)Application.LoadLevel ("Level 12");
-				if(Level13Selected == selected)Application.LoadLevel ("Level 13");
-				if(Level14Selected == selected)Application.LoadLevel ("Level 14");
-				if(Level15Selected == selected)Application.LoadLevel ("Level 15");
-				if(Level16Selected == selected)Application.LoadLevel ("Level 16");
-				if(Level17Selected == selected)Application.LoadLevel ("Level 17");
-				if(Level18Selected == selected)Application.LoadLevel ("Level 18");
+				if(Level1Selected)Application.LoadLevel ("Level 1");
+				if(Level2Selected)Application.LoadLevel ("Level 2");
+				if(Level3Selected)Application.LoadLevel ("Level 3");
+				if(Level4Selected)Application.LoadLevel ("Level 4");
+				if(Level5Selected)Application.LoadLevel ("Level 5");
+				if(Level6Selected)Application.LoadLevel ("Level 6");
+				if(Level7Selected)Application.LoadLevel ("Level 7");
+				if(Level8Selected)Application.LoadLevel ("Level 8");
+				if(Level9Selected)Application.LoadLevel ("Level 9");
+				if(Level10Selected)Application.LoadLevel ("Level 10");
+				if(Level11Selected)Application.LoadLevel ("Level 11");
+				if(Level12Selected)Application.LoadLevel ("Level 12");
+				if(Level13Selected)Application.LoadLevel ("Level 13");
+				if(Level14Selected)Application.LoadLevel ("Level 14");
+				if(Level15Selected)Application.LoadLevel ("Level 15");
+				if(Level16Selected)Application.LoadLevel ("Level 16");
+				if(Level17Selected)Application.LoadLevel ("Level 17");
+				if(Level18Selected)Application.LoadLevel ("Level 18");
 			}
 		}
 	}

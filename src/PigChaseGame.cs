@@ -121,7 +121,6 @@ public class PigChaseGame : MonoBehaviour
     }
     public void Start()
     {
-        var w=true;
         wonn=false;
 
         gameover=false;
@@ -137,7 +136,7 @@ public class PigChaseGame : MonoBehaviour
         gametime=60;
         lengthy=5;
 
-        if(normallevel==w && pigspawn==w) StartCoroutine(pigcreate());
+        if(normallevel && pigspawn) StartCoroutine(pigcreate());
         // Non-normal modes add 1000 seconds to the clock so gametime does not reach zero; those
         // rounds end through wonn or endo instead.
         if(!normallevel) uptime+=1000; 
@@ -156,7 +155,6 @@ public class PigChaseGame : MonoBehaviour
 
     public void Update ()
     {
-        var a=true;
         // The 63 covers 60 seconds of play plus the 3-second countdown. For example, 10 s after
         // Start in normal mode: 63 + 0 - 10 = 53.
         if(!start) gametime=63+uptime-Mathf.RoundToInt(Time.fixedTime-timescale);
@@ -180,16 +178,15 @@ public class PigChaseGame : MonoBehaviour
         }
 
         // donecatch makes the endo path call EndGame only once.
-        if(endo==a && donecatch==a) { EndGame(); donecatch=false;}
+        if(endo && donecatch) { EndGame(); donecatch=false;}
         if(gametime<=0 && !endgame) { EndGame(); endgame=true;} 
         // WinGame runs before EndGame so the win state and portal stats are set before exp is
         // added. The endgame flag keeps this and the timeout branch from both firing.
-        if (wonn==a && !endgame) {WinGame(); EndGame(); endgame=true;}
+        if (wonn && !endgame) {WinGame(); EndGame(); endgame=true;}
     }
 
     public void OnGUI () 
     {
-        var a=true;
         GUI.skin=GameSkin;
 
         if(normallevel)
@@ -201,19 +198,19 @@ public class PigChaseGame : MonoBehaviour
             // With level1 = 14 the first badge needs 15 hens. The saved value only ever rises, and
             // which key is written depends on the loaded scene: 1 to L1, 2 to L2, 4 to L3, 5 to
             // L4.
-            if(count>level1 && EggBadge1.active!=a) {EggBadge1.active=true;
+            if(count>level1 && !EggBadge1.active) {EggBadge1.active=true;
                 if(SavedLevelEasy<1 && Application.loadedLevel==1) PlayerPrefs.SetInt("L1",1); 
                 else if(SavedLevelNormal<1 && Application.loadedLevel==2) PlayerPrefs.SetInt("L2",1);                 
                 else if(SavedLevelHard<1 && Application.loadedLevel==4) PlayerPrefs.SetInt("L3",1);                 
                 else if(SavedLevelExtra<1 && Application.loadedLevel==5) PlayerPrefs.SetInt("L4",1);                
                 audio.PlayOneShot(achv);eggcheck1=true; StartCoroutine(HideEggBadgeRoutine());}
-            if(count>level2 && EggBadge2.active!=a) {EggBadge2.active=true;
+            if(count>level2 && !EggBadge2.active) {EggBadge2.active=true;
                 if(SavedLevelEasy<2 && Application.loadedLevel==1) PlayerPrefs.SetInt("L1",2); 
                 else if(SavedLevelNormal<2 && Application.loadedLevel==2) PlayerPrefs.SetInt("L2",2);                 
                 else if(SavedLevelHard<2 && Application.loadedLevel==4) PlayerPrefs.SetInt("L3",2);                 
                 else if(SavedLevelExtra<2 && Application.loadedLevel==5) PlayerPrefs.SetInt("L4",2);               
                 audio.PlayOneShot(achv);eggcheck2=true; StartCoroutine(HideEggBadgeRoutine());}
-            if(count>level3 && EggBadge3.active!=a) {EggBadge3.active=true;
+            if(count>level3 && !EggBadge3.active) {EggBadge3.active=true;
                 if(SavedLevelEasy<3 && Application.loadedLevel==1) PlayerPrefs.SetInt("L1",3); 
                 else if(SavedLevelNormal<3 && Application.loadedLevel==2) PlayerPrefs.SetInt("L2",3);                 
                 else if(SavedLevelHard<3 && Application.loadedLevel==4) PlayerPrefs.SetInt("L3",3);                 
@@ -228,11 +225,11 @@ public class PigChaseGame : MonoBehaviour
             GUI.Box(new Rect(578, 130, 60, 30), string.Empty+horozda3);
 
             // Rooster badges need 20, 30 and 40 hens and store progress under H1.
-            if(count>19 && EggBadge1.active!=a) {EggBadge1.active=true;
+            if(count>19 && !EggBadge1.active) {EggBadge1.active=true;
                 if(SavedRoosterLevel<1) PlayerPrefs.SetInt("H1",1);audio.PlayOneShot(achv);eggcheck1=true; StartCoroutine(HideEggBadgeRoutine());}
-            if(count>29 && EggBadge2.active!=a) {EggBadge2.active=true;
+            if(count>29 && !EggBadge2.active) {EggBadge2.active=true;
                 if(SavedRoosterLevel<2) PlayerPrefs.SetInt("H1",2);audio.PlayOneShot(achv);eggcheck2=true; StartCoroutine(HideEggBadgeRoutine());}
-            if(count>39 && EggBadge3.active!=a) {EggBadge3.active=true;
+            if(count>39 && !EggBadge3.active) {EggBadge3.active=true;
                 if(SavedRoosterLevel<3) PlayerPrefs.SetInt("H1",3);audio.PlayOneShot(achv);eggcheck3=true; StartCoroutine(HideEggBadgeRoutine());}
         }
 
@@ -252,7 +249,7 @@ public class PigChaseGame : MonoBehaviour
             if(Mathf.RoundToInt(Time.fixedTime-timescale)-3>48 && EggBadge3.active) {EggBadge3.active=false;audio.PlayOneShot(achv);}
         }
 
-        if(horozkac==a)
+        if(horozkac)
         {
             GUI.Box(new Rect(250, 0, 140, 30), "HEN : "+count);
             GUI.Box(new Rect(0, 0, 80, 30), target.distlap+" m.");
@@ -264,13 +261,13 @@ public class PigChaseGame : MonoBehaviour
             isPaused = true;
         }
 
-        if(normallevel==a)
+        if(normallevel)
         {
             GUI.Box(new Rect(250, 0, 140, 30), "HEN : "+count);
             GUI.Box(new Rect(0, 0, 50, 30), string.Empty+gametime);
         }
 
-        if(normallevel==a || maraton==a)
+        if(normallevel || maraton)
         {
             GUI.Box(new Rect(60, 0, 120, 30), "YIHAmeter"); 
             // The bar is 6 pixels wide per unit of lengthy, so the value of 5 set in Start draws
@@ -331,7 +328,7 @@ public class PigChaseGame : MonoBehaviour
             else nolevel=true;
         }
 
-        if(nolevel==a) { 
+        if(nolevel) { 
             GUI.Box(new Rect(Screen.width/2-100, 270, 200, 40), "NEXT LEVEL : "+nextlevel); 
             GUI.Box(new Rect(Screen.width/2-60, 210, 120,50),"LEVEL "+(farml+1)); 
         }
@@ -365,8 +362,7 @@ public class PigChaseGame : MonoBehaviour
 
     public void WinGame() 
     {
-        var a=true;
-        if(maraton==a) 
+        if(maraton) 
         {
             // Three seconds of countdown are removed before comparing against the 44-second mark.
             if(Mathf.RoundToInt(Time.fixedTime-timescale)-3<44)
@@ -375,7 +371,7 @@ public class PigChaseGame : MonoBehaviour
             // 2500 = 37500.
             Application.ExternalCall("kongregate.stats.submit", "marattiming", Mathf.RoundToInt((Time.fixedTime-timescale)*1000)-2500);
         }
-        if(horozkac==a) 
+        if(horozkac) 
         {
             Application.ExternalCall("kongregate.stats.submit", "horozcount", count);
             Application.ExternalCall("kongregate.stats.submit", "totalcount", count);
@@ -389,13 +385,12 @@ public class PigChaseGame : MonoBehaviour
     }
 
     public void EndGame() {
-        var a=true;
         // The else chain attaches to the inner ifs, so only the first badge still active pays: 60,
         // 40 or 20 extra hens.
         if(maraton)
-           if(EggBadge1.active==a) count+=60;
-           else if(EggBadge2.active==a) count+=40;
-           else if(EggBadge3.active==a) count+=20;
+           if(EggBadge1.active) count+=60;
+           else if(EggBadge2.active) count+=40;
+           else if(EggBadge3.active) count+=20;
 
         // Experience is cumulative across rounds in PlayerPrefs. This runs on every EndGame call.
         PlayerPrefs.SetInt("exp", count+PlayerPrefs.GetInt("exp"));
@@ -450,12 +445,10 @@ public class PigChaseGame : MonoBehaviour
     /// </summary>
     public IEnumerator HideEggBadgeRoutine() 
     {
-        var a=true;
-
         yield return new WaitForSeconds(1);
 
-        if(eggcheck1==a) {EggBadge1.guiTexture.pixelInset = new Rect(860, 630, -602, -432); eggcheck1=false;}
-        else if(eggcheck2==a) {EggBadge2.guiTexture.pixelInset = new Rect(860, 590, -602, -432); eggcheck2=false;}
-        else if(eggcheck3==a) {EggBadge3.guiTexture.pixelInset = new Rect(860, 550, -602, -432); eggcheck3=false;}
+        if(eggcheck1) {EggBadge1.guiTexture.pixelInset = new Rect(860, 630, -602, -432); eggcheck1=false;}
+        else if(eggcheck2) {EggBadge2.guiTexture.pixelInset = new Rect(860, 590, -602, -432); eggcheck2=false;}
+        else if(eggcheck3) {EggBadge3.guiTexture.pixelInset = new Rect(860, 550, -602, -432); eggcheck3=false;}
     }
 }

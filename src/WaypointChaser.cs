@@ -182,8 +182,6 @@ PigObject.active=true;
 	/// </summary>
 	public void  AdvanceWaypoint (){
 
-bool ex=true;
-
 if(!Visited1){
 	TargetX=(int)point1.transform.position.x;
 	pozz=(int)point1.transform.position.z;
@@ -285,7 +283,7 @@ if(!Visited1){
 	Visited17=false;
 	Visited18=false;
 	Visited19=false;
-}else if(Visited20==ex && Visited19==ex)
+}else if(Visited20 && Visited19)
 	target.endo=true;
 	}
 }

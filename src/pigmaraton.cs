@@ -110,8 +110,6 @@ transform.position = new Vector3(transform.position.x, 0 , transform.position.z)
      }
 }
 public void AdvanceTarget() {
-// Matches against true in the final branch.
-bool ex = true;
      if(!Visited1){
          TargetX = checked((int)point1.transform.position.x);
          pozz = checked((int)point1.transform.position.z);
@@ -211,7 +209,7 @@ Visited16 = false;
 Visited17 = false;
 Visited18 = false;
 Visited19 = false;
-} else if(Visited20 == ex && Visited19 == ex){
+} else if(Visited20 && Visited19){
 target.endo = true;
       }    
 }

@@ -14,14 +14,13 @@ public class rsleep : MonoBehaviour {
    	public void FixedUpdate () {
    if(IsSleeping == true) {
 Quaternion rotation = Quaternion.LookRotation(-transform.position + Player.transform.position);
-Quaternion y = rotation;
   Vector3 position = transform.position;
   position.y = transform.position.y + 0.005f;
   transform.position = position;
   transform.localScale = transform.localScale * 1.004f;
   Vector3 current = transform.rotation.eulerAngles;
   // Takes only the yaw of the look rotation, so the effect turns about y to face the player.
-  current.y = y.eulerAngles.y;
+  current.y = rotation.eulerAngles.y;
   transform.rotation = Quaternion.Euler(current);
    }
    	}
