@@ -105,7 +105,7 @@ public class Chickscript : UnityEngine.MonoBehaviour
 			if (this.resetplace)
 			{
 				// Integer Random.Range excludes its max, so with the defaults x lands in -32..31.
-				base.transform.position = new UnityEngine.Vector3((float) UnityEngine.Random.Range(this.xmin + 5, this.xmax - 5), 0f, (float) UnityEngine.Random.Range(this.zmin + 5, this.MaxZ - 5));
+				base.transform.position = new UnityEngine.Vector3(UnityEngine.Random.Range(this.xmin + 5, this.xmax - 5), 0f, UnityEngine.Random.Range(this.zmin + 5, this.MaxZ - 5));
 			}
 		}
 		if (!(this.distancec <= this.dist))
@@ -121,7 +121,7 @@ public class Chickscript : UnityEngine.MonoBehaviour
 			eulerAngles.y = newY;
 			currentRotation.eulerAngles = eulerAngles;
 			base.transform.rotation = currentRotation;
-			base.transform.position = base.transform.position + targetRotation * UnityEngine.Vector3.forward / (float) this.MoveDivisor;
+			base.transform.position = base.transform.position + targetRotation * UnityEngine.Vector3.forward / this.MoveDivisor;
 			base.animation.CrossFade("run");
 			// 10 / dist, so dist 4 gives speed 2.5. The guard keeps it from dividing by zero.
 			if (this.dist != 0)
@@ -158,7 +158,7 @@ public class Chickscript : UnityEngine.MonoBehaviour
 					}
 				}
 			}
-			base.transform.position = new UnityEngine.Vector3((float) UnityEngine.Random.Range(this.xmin + 5, this.xmax - 5), 0f, (float) UnityEngine.Random.Range(this.zmin + 5, this.MaxZ - 5));
+			base.transform.position = new UnityEngine.Vector3(UnityEngine.Random.Range(this.xmin + 5, this.xmax - 5), 0f, UnityEngine.Random.Range(this.zmin + 5, this.MaxZ - 5));
 		}
 	}
 }

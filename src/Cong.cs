@@ -34,13 +34,13 @@ public class Cong : UnityEngine.MonoBehaviour
 		UnityEngine.GUI.skin = this.MenuSkin;
 		if (!(this.menu1))
 		{
-			UnityEngine.GUI.Label(new UnityEngine.Rect((float) 120, (float) 20, (float) 400, (float) 85), " CONGRATULATIONS! \n YOU UNLOCKED THE PIG BY PASSING LEVEL CATCH 2!");
+			UnityEngine.GUI.Label(new UnityEngine.Rect(120, 20, 400, 85), " CONGRATULATIONS! \n YOU UNLOCKED THE PIG BY PASSING LEVEL CATCH 2!");
 		}
 		else
 		{
-			UnityEngine.GUI.Label(new UnityEngine.Rect((float) 120, (float) 20, (float) 400, (float) 135), " CONGRATULATIONS! \n YOU UNLOCKED THE WHITE CHICKEN \n BY PASSING LEVEL CATCH 4!");
+			UnityEngine.GUI.Label(new UnityEngine.Rect(120, 20, 400, 135), " CONGRATULATIONS! \n YOU UNLOCKED THE WHITE CHICKEN \n BY PASSING LEVEL CATCH 4!");
 		}
-		if (UnityEngine.GUI.Button(new UnityEngine.Rect((float) 260, (float) 425, (float) 120, (float) 50), "BACK"))
+		if (UnityEngine.GUI.Button(new UnityEngine.Rect(260, 425, 120, 50), "BACK"))
 		{
 			// Loads scene index 7 from the build settings.
 			UnityEngine.Application.LoadLevel(7);

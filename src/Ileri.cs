@@ -139,7 +139,7 @@ public class Ileri : MonoBehaviour
             // two runners are still close.
             if ((GameObject)pigreal && dist < mesafe && !piggy.active && !wait)
             {
-                UnityEngine.Object.Destroy(((UnityEngine.Object)(((GameObject)pigreal))));
+                UnityEngine.Object.Destroy((GameObject)pigreal);
                 piggy.active = true;
                 wait = true;
                 StartCoroutine(waitloop());

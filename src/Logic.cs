@@ -11,7 +11,7 @@ public class Logic : MonoBehaviour
         currentMaterial = 0;
         // skies must not be empty, or indexing here throws.
         RenderSettings.skybox = skies[currentMaterial];
-        skyNameGuiText.text = ((UnityEngine.Object)(((Material)skies[currentMaterial]))).name;
+        skyNameGuiText.text = skies[currentMaterial].name;
         Screen.showCursor = false;
         Screen.lockCursor = true;
     }
@@ -32,6 +32,6 @@ public class Logic : MonoBehaviour
         // Wraps back to the first sky after the last.
         if (currentMaterial == skies.Length) currentMaterial = 0;
         RenderSettings.skybox = skies[currentMaterial];
-        skyNameGuiText.text = ((UnityEngine.Object)(((Material)skies[currentMaterial]))).name;
+        skyNameGuiText.text = skies[currentMaterial].name;
     }
 }

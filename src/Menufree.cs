@@ -1,5 +1,4 @@
 using UnityEngine;using System.Collections;
-using Boo.Lang.Runtime;
 public class Menufree : MonoBehaviour
 {
 	public GUISkin guiSkin;

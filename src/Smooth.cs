@@ -16,7 +16,7 @@ public class Smooth : MonoBehaviour
 
 	public virtual void FixedUpdate()
 	{
-		if (! (bool) target)
+		if (! target)
 		{
 			return;
 		}

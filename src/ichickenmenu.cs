@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Boo.Lang;
 using UnityEngine;
 
 [Serializable]
@@ -66,7 +65,7 @@ public class Ichickenmenu : MonoBehaviour
     public GameObject MarathonBadge2;
     public GameObject MarathonBadge3;
     /// <summary>
-    /// These hold the spawned preview instances, typed as object. Each use is coerced to
+    /// These hold the spawned preview instances, typed as object. Each use is cast to
     /// UnityEngine.Object before it is destroyed.
     /// </summary>
     public object chick1;
@@ -107,12 +106,12 @@ public class Ichickenmenu : MonoBehaviour
         // The main skin is set first on every pass because the blocks below switch GUI.skin and
         // leave it changed.
         GUI.skin = MainSkin;
-        GUI.Label(new Rect((float)((Screen.width / 2) - 160), (float)5, (float)320, (float)80), "Chicken Run");
+        GUI.Label(new Rect((Screen.width / 2) - 160, 5, 320, 80), "Chicken Run");
         // OnGUI runs several times per frame, once for each GUI event, so the whole menu is
         // rebuilt from the flags each time. The flags alone are the menu's state.
         if (menu1)
         {
-            if (GUI.Button(new Rect((float)((Screen.width / 2) - 60), (float)90, (float)120, (float)50), "PLAY"))
+            if (GUI.Button(new Rect((Screen.width / 2) - 60, 90, 120, 50), "PLAY"))
             {
                 // All six level flags are raised together, so the grid is shown or hidden as a
                 // unit. menu21 also stands in for "grid visible" when the warnings are cleared.
@@ -127,14 +126,14 @@ public class Ichickenmenu : MonoBehaviour
                 // achkapa on BACK.
                 achac();
             }
-            if (GUI.Button(new Rect((float)((Screen.width / 3) - 60), (float)170, (float)120, (float)50), "CREDITS"))
+            if (GUI.Button(new Rect((Screen.width / 3) - 60, 170, 120, 50), "CREDITS"))
             {
                 menu1 = false;
                 credits = true;
                 // The credits screen is the GUITexture on target. BACK turns it off again.
                 target.guiTexture.enabled = true;
             }
-            if (GUI.Button(new Rect((float)((Screen.width / 1.5f) - 60), (float)170, (float)120, (float)50), "HELP"))
+            if (GUI.Button(new Rect((Screen.width / 1.5f) - 60, 170, 120, 50), "HELP"))
             {
                 // camtar is a static flag on smoothlookat. It is raised on entering help and
                 // lowered on BACK.
@@ -147,7 +146,7 @@ public class Ichickenmenu : MonoBehaviour
         // drawn.
         if (!menu1)
         {
-            if (GUI.Button(new Rect((float)5, (float)5, (float)120, (float)50), "BACK"))
+            if (GUI.Button(new Rect(5, 5, 120, 50), "BACK"))
             {
                 smoothlookat.camtar = false;
                 credits = false;
@@ -174,7 +173,7 @@ public class Ichickenmenu : MonoBehaviour
             // The level buttons use fixed pixel positions, unlike the title and the main buttons,
             // which are centred from Screen.width. With a 440 px left edge and a 120 px width, the
             // right column ends at 560 px.
-            if (GUI.Button(new Rect((float)80, (float)85, (float)120, (float)120), "CATCH 1"))
+            if (GUI.Button(new Rect(80, 85, 120, 120), "CATCH 1"))
             {
                 // The click sound is started just before the scene load. Whether it is heard
                 // depends on how quickly the load replaces this scene.
@@ -185,7 +184,7 @@ public class Ichickenmenu : MonoBehaviour
         if (menu24)
         {
             GUI.skin = CatchSkin;
-            if (GUI.Button(new Rect((float)260, (float)85, (float)120, (float)120), "CATCH 2"))
+            if (GUI.Button(new Rect(260, 85, 120, 120), "CATCH 2"))
             {
                 // CATCH 2 opens after at least one star on the first catch level. Otherwise a
                 // warning box is shown under the button for two seconds.
@@ -204,7 +203,7 @@ public class Ichickenmenu : MonoBehaviour
         if (menu25)
         {
             GUI.skin = CatchSkin;
-            if (GUI.Button(new Rect((float)80, (float)295, (float)120, (float)120), "CATCH 3"))
+            if (GUI.Button(new Rect(80, 295, 120, 120), "CATCH 3"))
             {
                 if (Level2Stars > 0)
                 {
@@ -223,7 +222,7 @@ public class Ichickenmenu : MonoBehaviour
         if (menu26)
         {
             GUI.skin = CatchSkin;
-            if (GUI.Button(new Rect((float)260, (float)295, (float)120, (float)120), "CATCH 4"))
+            if (GUI.Button(new Rect(260, 295, 120, 120), "CATCH 4"))
             {
                 // CATCH 4 is gated on the Dream star count, not on a catch level.
                 if (DreamStars > 0)
@@ -241,7 +240,7 @@ public class Ichickenmenu : MonoBehaviour
         if (menu22)
         {
             GUI.skin = DreamSkin;
-            if (GUI.Button(new Rect((float)440, (float)85, (float)120, (float)120), "DREAM"))
+            if (GUI.Button(new Rect(440, 85, 120, 120), "DREAM"))
             {
                 // The Dream level opens only when the saved "speed" value is at least 2. A missing
                 // key reads as 0 and keeps it locked.
@@ -260,7 +259,7 @@ public class Ichickenmenu : MonoBehaviour
         if (menu23)
         {
             GUI.skin = MarathonSkin;
-            if (GUI.Button(new Rect((float)440, (float)295, (float)120, (float)120), "MARATHON"))
+            if (GUI.Button(new Rect(440, 295, 120, 120), "MARATHON"))
             {
                 // Marathon needs both "speed" and "turn" to be at least 2. If either falls short,
                 // only the TURN warning is shown, even when speed is the value that is missing.
@@ -281,27 +280,27 @@ public class Ichickenmenu : MonoBehaviour
         if (warning1)
         {
             GUI.skin = WarningSkin;
-            GUI.Box(new Rect((float)440, (float)207, (float)120, (float)60), "REQUIRES \n SPEED: 2");
+            GUI.Box(new Rect(440, 207, 120, 60), "REQUIRES \n SPEED: 2");
         }
         if (warning2)
         {
             GUI.skin = WarningSkin;
-            GUI.Box(new Rect((float)440, (float)417, (float)120, (float)60), "REQUIRES \n TURN: 2");
+            GUI.Box(new Rect(440, 417, 120, 60), "REQUIRES \n TURN: 2");
         }
         if (warning3)
         {
             GUI.skin = WarningSkin;
-            GUI.Box(new Rect((float)260, (float)207, (float)120, (float)60), "REQUIRES \n CATCH 1");
+            GUI.Box(new Rect(260, 207, 120, 60), "REQUIRES \n CATCH 1");
         }
         if (warning4)
         {
             GUI.skin = WarningSkin;
-            GUI.Box(new Rect((float)80, (float)417, (float)120, (float)60), "REQUIRES \n DREAM");
+            GUI.Box(new Rect(80, 417, 120, 60), "REQUIRES \n DREAM");
         }
         if (warning5)
         {
             GUI.skin = WarningSkin;
-            GUI.Box(new Rect((float)260, (float)417, (float)120, (float)60), "REQUIRES \n CATCH 4");
+            GUI.Box(new Rect(260, 417, 120, 60), "REQUIRES \n CATCH 4");
         }
         // Every warning flag is cleared whenever the level grid is hidden, so a warning raised
         // just before BACK never reappears when PLAY is pressed again, even if its two-second
@@ -317,7 +316,7 @@ public class Ichickenmenu : MonoBehaviour
         if (help)
         {
             GUI.skin = WarningSkin;
-            if (GUI.Button(new Rect((float)(Screen.width - 220), (float)90, (float)200, (float)30), "RED CHICKEN"))
+            if (GUI.Button(new Rect(Screen.width - 220, 90, 200, 30), "RED CHICKEN"))
             {
                 // The guard keeps a repeated click on the button that is already selected from
                 // spawning a second copy of the preview.
@@ -337,10 +336,10 @@ public class Ichickenmenu : MonoBehaviour
                     // Only one help preview may exist at a time. The other four preview objects
                     // are destroyed before this one is spawned, and the level pictures help6 to
                     // help8 are hidden.
-                    UnityEngine.Object.Destroy((UnityEngine.Object)Boo.Lang.Runtime.RuntimeServices.Coerce(chick2, typeof(UnityEngine.Object)));
-                    UnityEngine.Object.Destroy((UnityEngine.Object)Boo.Lang.Runtime.RuntimeServices.Coerce(chick3, typeof(UnityEngine.Object)));
-                    UnityEngine.Object.Destroy((UnityEngine.Object)Boo.Lang.Runtime.RuntimeServices.Coerce(chick4, typeof(UnityEngine.Object)));
-                    UnityEngine.Object.Destroy((UnityEngine.Object)Boo.Lang.Runtime.RuntimeServices.Coerce(chick5, typeof(UnityEngine.Object)));
+                    UnityEngine.Object.Destroy((UnityEngine.Object)chick2);
+                    UnityEngine.Object.Destroy((UnityEngine.Object)chick3);
+                    UnityEngine.Object.Destroy((UnityEngine.Object)chick4);
+                    UnityEngine.Object.Destroy((UnityEngine.Object)chick5);
                     // The new instance is kept in chick1 so that the next help button, or BACK,
                     // can destroy it.
                     chick1 = UnityEngine.Object.Instantiate(help1);
@@ -350,9 +349,9 @@ public class Ichickenmenu : MonoBehaviour
             {
                 // The description box is centred horizontally and starts 50 px below the screen's
                 // vertical centre. With a width of 400 it spans from width/2-200 to width/2+200.
-                GUI.Box(new Rect((float)((Screen.width / 2) - 200), (float)((Screen.height / 2) + 50), (float)400, (float)85), " RUNS  SLOW,  TURNS  FAST \n SECOND  ADDON:   +1 \n POINT   ADDON:   +1");
+                GUI.Box(new Rect((Screen.width / 2) - 200, (Screen.height / 2) + 50, 400, 85), " RUNS  SLOW,  TURNS  FAST \n SECOND  ADDON:   +1 \n POINT   ADDON:   +1");
             }
-            if (GUI.Button(new Rect((float)(Screen.width - 220), (float)130, (float)200, (float)30), "WHITE CHICKEN"))
+            if (GUI.Button(new Rect(Screen.width - 220, 130, 200, 30), "WHITE CHICKEN"))
             {
                 if (!click2)
                 {
@@ -367,18 +366,18 @@ public class Ichickenmenu : MonoBehaviour
                     help6.active = false;
                     help7.active = false;
                     help8.active = false;
-                    UnityEngine.Object.Destroy((UnityEngine.Object)Boo.Lang.Runtime.RuntimeServices.Coerce(chick1, typeof(UnityEngine.Object)));
-                    UnityEngine.Object.Destroy((UnityEngine.Object)Boo.Lang.Runtime.RuntimeServices.Coerce(chick3, typeof(UnityEngine.Object)));
-                    UnityEngine.Object.Destroy((UnityEngine.Object)Boo.Lang.Runtime.RuntimeServices.Coerce(chick4, typeof(UnityEngine.Object)));
-                    UnityEngine.Object.Destroy((UnityEngine.Object)Boo.Lang.Runtime.RuntimeServices.Coerce(chick5, typeof(UnityEngine.Object)));
+                    UnityEngine.Object.Destroy((UnityEngine.Object)chick1);
+                    UnityEngine.Object.Destroy((UnityEngine.Object)chick3);
+                    UnityEngine.Object.Destroy((UnityEngine.Object)chick4);
+                    UnityEngine.Object.Destroy((UnityEngine.Object)chick5);
                     chick2 = UnityEngine.Object.Instantiate(help2);
                 }
             }
             if (click2)
             {
-                GUI.Box(new Rect((float)((Screen.width / 2) - 200), (float)((Screen.height / 2) + 50), (float)400, (float)125), " RUNS  FAST, TURNS  SLOW \n CAUGHT  ONLY  WITH  YIHAMETER \n SECOND  ADDON:    +3  \n POINT   ADDON:    +3 \n APPEARS ON LEVEL CATCH 2");
+                GUI.Box(new Rect((Screen.width / 2) - 200, (Screen.height / 2) + 50, 400, 125), " RUNS  FAST, TURNS  SLOW \n CAUGHT  ONLY  WITH  YIHAMETER \n SECOND  ADDON:    +3  \n POINT   ADDON:    +3 \n APPEARS ON LEVEL CATCH 2");
             }
-            if (GUI.Button(new Rect((float)(Screen.width - 220), (float)210, (float)200, (float)30), "NEIGHBOUR'S PIG"))
+            if (GUI.Button(new Rect(Screen.width - 220, 210, 200, 30), "NEIGHBOUR'S PIG"))
             {
                 if (!click3)
                 {
@@ -393,18 +392,18 @@ public class Ichickenmenu : MonoBehaviour
                     help6.active = false;
                     help7.active = false;
                     help8.active = false;
-                    UnityEngine.Object.Destroy((UnityEngine.Object)Boo.Lang.Runtime.RuntimeServices.Coerce(chick1, typeof(UnityEngine.Object)));
-                    UnityEngine.Object.Destroy((UnityEngine.Object)Boo.Lang.Runtime.RuntimeServices.Coerce(chick2, typeof(UnityEngine.Object)));
-                    UnityEngine.Object.Destroy((UnityEngine.Object)Boo.Lang.Runtime.RuntimeServices.Coerce(chick4, typeof(UnityEngine.Object)));
-                    UnityEngine.Object.Destroy((UnityEngine.Object)Boo.Lang.Runtime.RuntimeServices.Coerce(chick5, typeof(UnityEngine.Object)));
+                    UnityEngine.Object.Destroy((UnityEngine.Object)chick1);
+                    UnityEngine.Object.Destroy((UnityEngine.Object)chick2);
+                    UnityEngine.Object.Destroy((UnityEngine.Object)chick4);
+                    UnityEngine.Object.Destroy((UnityEngine.Object)chick5);
                     chick3 = UnityEngine.Object.Instantiate(help3);
                 }
             }
             if (click3)
             {
-                GUI.Box(new Rect((float)((Screen.width / 2) - 200), (float)((Screen.height / 2) + 50), (float)400, (float)105), " ENTERS FARM AND EXITS \n COMES EVERY 15 SECONDS \n POINT   ADDON:    +3 \n APPEARS ON LEVEL CATCH 4");
+                GUI.Box(new Rect((Screen.width / 2) - 200, (Screen.height / 2) + 50, 400, 105), " ENTERS FARM AND EXITS \n COMES EVERY 15 SECONDS \n POINT   ADDON:    +3 \n APPEARS ON LEVEL CATCH 4");
             }
-            if (GUI.Button(new Rect((float)(Screen.width - 220), (float)170, (float)200, (float)30), "ROOSTER"))
+            if (GUI.Button(new Rect(Screen.width - 220, 170, 200, 30), "ROOSTER"))
             {
                 if (!click4)
                 {
@@ -419,18 +418,18 @@ public class Ichickenmenu : MonoBehaviour
                     help6.active = false;
                     help7.active = false;
                     help8.active = false;
-                    UnityEngine.Object.Destroy((UnityEngine.Object)Boo.Lang.Runtime.RuntimeServices.Coerce(chick2, typeof(UnityEngine.Object)));
-                    UnityEngine.Object.Destroy((UnityEngine.Object)Boo.Lang.Runtime.RuntimeServices.Coerce(chick3, typeof(UnityEngine.Object)));
-                    UnityEngine.Object.Destroy((UnityEngine.Object)Boo.Lang.Runtime.RuntimeServices.Coerce(chick1, typeof(UnityEngine.Object)));
-                    UnityEngine.Object.Destroy((UnityEngine.Object)Boo.Lang.Runtime.RuntimeServices.Coerce(chick5, typeof(UnityEngine.Object)));
+                    UnityEngine.Object.Destroy((UnityEngine.Object)chick2);
+                    UnityEngine.Object.Destroy((UnityEngine.Object)chick3);
+                    UnityEngine.Object.Destroy((UnityEngine.Object)chick1);
+                    UnityEngine.Object.Destroy((UnityEngine.Object)chick5);
                     chick4 = UnityEngine.Object.Instantiate(help4);
                 }
             }
             if (click4)
             {
-                GUI.Box(new Rect((float)((Screen.width / 2) - 200), (float)((Screen.height / 2) + 50), (float)400, (float)85), " FOLLOWS FARMER \n DIMINISHES TIME AND SLEEPS A BIT \n SECOND  ADDON:   -5");
+                GUI.Box(new Rect((Screen.width / 2) - 200, (Screen.height / 2) + 50, 400, 85), " FOLLOWS FARMER \n DIMINISHES TIME AND SLEEPS A BIT \n SECOND  ADDON:   -5");
             }
-            if (GUI.Button(new Rect((float)20, (float)90, (float)200, (float)30), "INSTRUCTIONS"))
+            if (GUI.Button(new Rect(20, 90, 200, 30), "INSTRUCTIONS"))
             {
                 if (!click5)
                 {
@@ -445,18 +444,18 @@ public class Ichickenmenu : MonoBehaviour
                     help6.active = false;
                     help7.active = false;
                     help8.active = false;
-                    UnityEngine.Object.Destroy((UnityEngine.Object)Boo.Lang.Runtime.RuntimeServices.Coerce(chick1, typeof(UnityEngine.Object)));
-                    UnityEngine.Object.Destroy((UnityEngine.Object)Boo.Lang.Runtime.RuntimeServices.Coerce(chick2, typeof(UnityEngine.Object)));
-                    UnityEngine.Object.Destroy((UnityEngine.Object)Boo.Lang.Runtime.RuntimeServices.Coerce(chick3, typeof(UnityEngine.Object)));
-                    UnityEngine.Object.Destroy((UnityEngine.Object)Boo.Lang.Runtime.RuntimeServices.Coerce(chick4, typeof(UnityEngine.Object)));
+                    UnityEngine.Object.Destroy((UnityEngine.Object)chick1);
+                    UnityEngine.Object.Destroy((UnityEngine.Object)chick2);
+                    UnityEngine.Object.Destroy((UnityEngine.Object)chick3);
+                    UnityEngine.Object.Destroy((UnityEngine.Object)chick4);
                     chick5 = UnityEngine.Object.Instantiate(help5);
                 }
             }
             if (click5)
             {
-                GUI.Box(new Rect((float)((Screen.width / 2) - 200), (float)((Screen.height / 2) + 50), (float)400, (float)85), " TURN WITH LEFT-RIGHT ARROWS \n RUN WITH UP-DOWN ARROWS \n CAN RUN WHEN YIHAMETER IS FULL");
+                GUI.Box(new Rect((Screen.width / 2) - 200, (Screen.height / 2) + 50, 400, 85), " TURN WITH LEFT-RIGHT ARROWS \n RUN WITH UP-DOWN ARROWS \n CAN RUN WHEN YIHAMETER IS FULL");
             }
-            if (GUI.Button(new Rect((float)20, (float)130, (float)200, (float)30), "LEVEL CATCH"))
+            if (GUI.Button(new Rect(20, 130, 200, 30), "LEVEL CATCH"))
             {
                 if (!click6)
                 {
@@ -473,18 +472,18 @@ public class Ichickenmenu : MonoBehaviour
                     help6.active = true;
                     help7.active = false;
                     help8.active = false;
-                    UnityEngine.Object.Destroy((UnityEngine.Object)Boo.Lang.Runtime.RuntimeServices.Coerce(chick1, typeof(UnityEngine.Object)));
-                    UnityEngine.Object.Destroy((UnityEngine.Object)Boo.Lang.Runtime.RuntimeServices.Coerce(chick2, typeof(UnityEngine.Object)));
-                    UnityEngine.Object.Destroy((UnityEngine.Object)Boo.Lang.Runtime.RuntimeServices.Coerce(chick3, typeof(UnityEngine.Object)));
-                    UnityEngine.Object.Destroy((UnityEngine.Object)Boo.Lang.Runtime.RuntimeServices.Coerce(chick4, typeof(UnityEngine.Object)));
-                    UnityEngine.Object.Destroy((UnityEngine.Object)Boo.Lang.Runtime.RuntimeServices.Coerce(chick5, typeof(UnityEngine.Object)));
+                    UnityEngine.Object.Destroy((UnityEngine.Object)chick1);
+                    UnityEngine.Object.Destroy((UnityEngine.Object)chick2);
+                    UnityEngine.Object.Destroy((UnityEngine.Object)chick3);
+                    UnityEngine.Object.Destroy((UnityEngine.Object)chick4);
+                    UnityEngine.Object.Destroy((UnityEngine.Object)chick5);
                 }
             }
             if (click6)
             {
-                GUI.Box(new Rect((float)((Screen.width / 2) - 200), (float)((Screen.height / 2) + 50), (float)400, (float)85), " CATCH THE ANIMALS FOR SCORE \n LEVEP UP FOR UPGRADES \n WATCH THE TIME!");
+                GUI.Box(new Rect((Screen.width / 2) - 200, (Screen.height / 2) + 50, 400, 85), " CATCH THE ANIMALS FOR SCORE \n LEVEP UP FOR UPGRADES \n WATCH THE TIME!");
             }
-            if (GUI.Button(new Rect((float)20, (float)170, (float)200, (float)30), "LEVEL DREAM"))
+            if (GUI.Button(new Rect(20, 170, 200, 30), "LEVEL DREAM"))
             {
                 if (!click7)
                 {
@@ -499,18 +498,18 @@ public class Ichickenmenu : MonoBehaviour
                     help6.active = false;
                     help7.active = true;
                     help8.active = false;
-                    UnityEngine.Object.Destroy((UnityEngine.Object)Boo.Lang.Runtime.RuntimeServices.Coerce(chick1, typeof(UnityEngine.Object)));
-                    UnityEngine.Object.Destroy((UnityEngine.Object)Boo.Lang.Runtime.RuntimeServices.Coerce(chick2, typeof(UnityEngine.Object)));
-                    UnityEngine.Object.Destroy((UnityEngine.Object)Boo.Lang.Runtime.RuntimeServices.Coerce(chick3, typeof(UnityEngine.Object)));
-                    UnityEngine.Object.Destroy((UnityEngine.Object)Boo.Lang.Runtime.RuntimeServices.Coerce(chick4, typeof(UnityEngine.Object)));
-                    UnityEngine.Object.Destroy((UnityEngine.Object)Boo.Lang.Runtime.RuntimeServices.Coerce(chick5, typeof(UnityEngine.Object)));
+                    UnityEngine.Object.Destroy((UnityEngine.Object)chick1);
+                    UnityEngine.Object.Destroy((UnityEngine.Object)chick2);
+                    UnityEngine.Object.Destroy((UnityEngine.Object)chick3);
+                    UnityEngine.Object.Destroy((UnityEngine.Object)chick4);
+                    UnityEngine.Object.Destroy((UnityEngine.Object)chick5);
                 }
             }
             if (click7)
             {
-                GUI.Box(new Rect((float)((Screen.width / 2) - 200), (float)((Screen.height / 2) + 50), (float)400, (float)85), " CATCH THE CHICKENS \n RUN AWAY FROM THE ROOSTER \n REACH THE FINISH LINE TO WAKE UP");
+                GUI.Box(new Rect((Screen.width / 2) - 200, (Screen.height / 2) + 50, 400, 85), " CATCH THE CHICKENS \n RUN AWAY FROM THE ROOSTER \n REACH THE FINISH LINE TO WAKE UP");
             }
-            if (GUI.Button(new Rect((float)20, (float)210, (float)200, (float)30), "LEVEL MARATHON"))
+            if (GUI.Button(new Rect(20, 210, 200, 30), "LEVEL MARATHON"))
             {
                 if (!click8)
                 {
@@ -525,18 +524,18 @@ public class Ichickenmenu : MonoBehaviour
                     help6.active = false;
                     help7.active = false;
                     help8.active = true;
-                    UnityEngine.Object.Destroy((UnityEngine.Object)Boo.Lang.Runtime.RuntimeServices.Coerce(chick1, typeof(UnityEngine.Object)));
-                    UnityEngine.Object.Destroy((UnityEngine.Object)Boo.Lang.Runtime.RuntimeServices.Coerce(chick2, typeof(UnityEngine.Object)));
-                    UnityEngine.Object.Destroy((UnityEngine.Object)Boo.Lang.Runtime.RuntimeServices.Coerce(chick3, typeof(UnityEngine.Object)));
-                    UnityEngine.Object.Destroy((UnityEngine.Object)Boo.Lang.Runtime.RuntimeServices.Coerce(chick4, typeof(UnityEngine.Object)));
-                    UnityEngine.Object.Destroy((UnityEngine.Object)Boo.Lang.Runtime.RuntimeServices.Coerce(chick5, typeof(UnityEngine.Object)));
+                    UnityEngine.Object.Destroy((UnityEngine.Object)chick1);
+                    UnityEngine.Object.Destroy((UnityEngine.Object)chick2);
+                    UnityEngine.Object.Destroy((UnityEngine.Object)chick3);
+                    UnityEngine.Object.Destroy((UnityEngine.Object)chick4);
+                    UnityEngine.Object.Destroy((UnityEngine.Object)chick5);
                 }
             }
             if (click8)
             {
                 // This box is 10 px wider and shifted 5 px left so that it stays centred around
                 // the longer first line.
-                GUI.Box(new Rect((float)((Screen.width / 2) - 205), (float)((Screen.height / 2) + 50), (float)410, (float)85), " CATCH THE PIG AND FINISH 2 LAPS \n OPPONENT CAN STEAL THE PIG BACK \n WATCH OUT FOR THE BAGS");
+                GUI.Box(new Rect((Screen.width / 2) - 205, (Screen.height / 2) + 50, 410, 85), " CATCH THE PIG AND FINISH 2 LAPS \n OPPONENT CAN STEAL THE PIG BACK \n WATCH OUT FOR THE BAGS");
             }
         }
     }
@@ -547,37 +546,37 @@ public class Ichickenmenu : MonoBehaviour
     /// </summary>
     public virtual IEnumerator sayma1()
     {
-        yield return new WaitForSeconds((float)2);
+        yield return new WaitForSeconds(2);
         warning1 = false;
     }
 
     public virtual IEnumerator sayma2()
     {
-        yield return new WaitForSeconds((float)2);
+        yield return new WaitForSeconds(2);
         warning2 = false;
     }
 
     public virtual IEnumerator sayma3()
     {
-        yield return new WaitForSeconds((float)2);
+        yield return new WaitForSeconds(2);
         warning3 = false;
     }
 
     public virtual IEnumerator sayma4()
     {
-        yield return new WaitForSeconds((float)2);
+        yield return new WaitForSeconds(2);
         warning4 = false;
     }
 
     public virtual IEnumerator sayma5()
     {
-        yield return new WaitForSeconds((float)2);
+        yield return new WaitForSeconds(2);
         warning5 = false;
     }
 
     public virtual IEnumerator sayma6()
     {
-        yield return new WaitForSeconds((float)2);
+        yield return new WaitForSeconds(2);
         warning6 = false;
     }
 
@@ -750,13 +749,13 @@ public class Ichickenmenu : MonoBehaviour
         help6.active = false;
         help7.active = false;
         help8.active = false;
-        // Destroying a field that was never instantiated goes through the same Coerce call as
+        // Destroying a field that was never instantiated goes through the same cast as
         // destroying a live preview, so all five are destroyed regardless of which one is
         // currently shown.
-        UnityEngine.Object.Destroy((UnityEngine.Object)Boo.Lang.Runtime.RuntimeServices.Coerce(chick1, typeof(UnityEngine.Object)));
-        UnityEngine.Object.Destroy((UnityEngine.Object)Boo.Lang.Runtime.RuntimeServices.Coerce(chick2, typeof(UnityEngine.Object)));
-        UnityEngine.Object.Destroy((UnityEngine.Object)Boo.Lang.Runtime.RuntimeServices.Coerce(chick3, typeof(UnityEngine.Object)));
-        UnityEngine.Object.Destroy((UnityEngine.Object)Boo.Lang.Runtime.RuntimeServices.Coerce(chick4, typeof(UnityEngine.Object)));
-        UnityEngine.Object.Destroy((UnityEngine.Object)Boo.Lang.Runtime.RuntimeServices.Coerce(chick5, typeof(UnityEngine.Object)));
+        UnityEngine.Object.Destroy((UnityEngine.Object)chick1);
+        UnityEngine.Object.Destroy((UnityEngine.Object)chick2);
+        UnityEngine.Object.Destroy((UnityEngine.Object)chick3);
+        UnityEngine.Object.Destroy((UnityEngine.Object)chick4);
+        UnityEngine.Object.Destroy((UnityEngine.Object)chick5);
     }
 }
