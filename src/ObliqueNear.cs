@@ -28,11 +28,11 @@ public class ObliqueNear : MonoBehaviour {
 	// objects.
     void OnPreCull () { 
         Matrix4x4 proj = camera.projectionMatrix;
-        Matrix4x4 obliqueProj = camera.worldToCameraMatrix;
-        Vector3 pos = obliqueProj.MultiplyPoint (plane.position);
+        Matrix4x4 worldToCamera = camera.worldToCameraMatrix;
+        Vector3 pos = worldToCamera.MultiplyPoint (plane.position);
         // The plane faces world down through plane.position. It is built in camera space, where
         // the projection works, with w = -dot(normal, point).
-        Vector3 norm = obliqueProj.MultiplyVector (-Vector3.up).normalized;
+        Vector3 norm = worldToCamera.MultiplyVector (-Vector3.up).normalized;
         Vector4 planeEq = norm;
         planeEq.w = -Vector3.Dot (norm, pos);
         this.camera.projectionMatrix = CalculateObliqueMatrix (proj, planeEq);

@@ -101,11 +101,11 @@ gameObject.SetActiveRecursively(false);
 			Quaternion rot=Quaternion.Slerp(transform.rotation, (Quaternion)rotation, Time.deltaTime * rotationDamping);
 			 
 			TurnAngle= (int)(10*(rot.eulerAngles.y - transform.rotation.eulerAngles.y));
-			float txt=transform.rotation.eulerAngles.y + TurnAngle;
+			float newY=transform.rotation.eulerAngles.y + TurnAngle;
 			 
 			Quaternion targetRot=transform.rotation;
 							Vector3 euler=targetRot.eulerAngles;
-							euler.y=txt;
+							euler.y=newY;
 							targetRot.eulerAngles=euler;
 						
 							transform.rotation=targetRot;

@@ -141,11 +141,11 @@ audio.clip=AmbientClip;
 			// faster than rotationDamping alone gives; a wrap across 0/360 degrees gives a large
 			// difference here.
 			TurnAngle= (int)(10*(rot.eulerAngles.y - transform.rotation.eulerAngles.y));
-			float txt=transform.rotation.eulerAngles.y + TurnAngle;
+			float newY=transform.rotation.eulerAngles.y + TurnAngle;
 			 
 			Quaternion targetRot=transform.rotation;
 							Vector3 euler=targetRot.eulerAngles;
-							euler.y=txt;
+							euler.y=newY;
 							targetRot.eulerAngles=euler;
 						
 							transform.rotation=targetRot;

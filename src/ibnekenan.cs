@@ -40,10 +40,10 @@ public PigChaseGame target;
 	          public void  Start (){
 
 
-	        float ry=Random.rotation.eulerAngles.y;
+	        float randomY=Random.rotation.eulerAngles.y;
 			 
             Quaternion targetRot=transform.rotation;
-							targetRot.eulerAngles=new Vector3(targetRot.eulerAngles.x, ry, targetRot.eulerAngles.z);
+							targetRot.eulerAngles=new Vector3(targetRot.eulerAngles.x, randomY, targetRot.eulerAngles.z);
 						
 							transform.rotation=targetRot;
 
@@ -108,11 +108,11 @@ Player=GameObject.Find("Farmer");
 			 
 			TurnAngle= (int)(10*(rot.eulerAngles.y - transform.rotation.eulerAngles.y)); 
  							 
-			float txt=transform.rotation.eulerAngles.y + TurnAngle;
+			float newY=transform.rotation.eulerAngles.y + TurnAngle;
 			 
 			Quaternion targetRot=transform.rotation;
 							Vector3 euler=targetRot.eulerAngles;
-							euler.y=txt;
+							euler.y=newY;
 							targetRot.eulerAngles=euler;
 						
 							transform.rotation=targetRot;

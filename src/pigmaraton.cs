@@ -91,17 +91,17 @@ public void FixedUpdate(){
 // Pins the object to y = 0 so LookRotation below yields a level heading.
 transform.position = new Vector3(transform.position.x, 0 , transform.position.z);
     rotation = Quaternion.LookRotation(-transform.position + new Vector3(TargetX, 0, pozz));
-    Quaternion yaw = Quaternion.Slerp(transform.rotation,(Quaternion)rotation,Time.deltaTime * rotationDamping);
+    Quaternion stepRotation = Quaternion.Slerp(transform.rotation,(Quaternion)rotation,Time.deltaTime * rotationDamping);
     // Ten times the slerped change in yaw, truncated. Example: a 0.35 degree slerp step gives 3
     // degrees turned this tick. Crossing 0/360 makes the difference near ±360 and the turn wraps.
-    AngleStep = checked((int)(10 * (yaw.eulerAngles.y - transform.rotation.eulerAngles.y)));
-    Quaternion qt = transform.rotation;
-    Vector3 euler = qt.eulerAngles;
+    AngleStep = checked((int)(10 * (stepRotation.eulerAngles.y - transform.rotation.eulerAngles.y)));
+    Quaternion turnedRotation = transform.rotation;
+    Vector3 euler = turnedRotation.eulerAngles;
     euler.y = transform.rotation.eulerAngles.y + AngleStep;
-    qt.eulerAngles = euler;
-    transform.rotation = qt;
+    turnedRotation.eulerAngles = euler;
+    transform.rotation = turnedRotation;
     // Moves along the slerped heading, not the rotation just applied.
-    transform.position = transform.position + yaw * Vector3.forward / run ;
+    transform.position = transform.position + stepRotation * Vector3.forward / run ;
     // Catch: plays boxing on the player, shows the pig object and removes this chaser.
     if ( dist < mesafe){
     Player.animation.CrossFade("boxing");
